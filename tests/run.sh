@@ -37,12 +37,16 @@ seen()
 {
     timeout 10 sh -c "until grep -qF -- '$1' '$tmp/out'; do sleep 0.1; done"
 }
-# box LINE: types the line, waits for the message box it opens and closes it with Enter
+# box LINE: types the line and waits for the message box it opens; close: Enter closes it
 box()
 {
     echo "$1" >&4
     window=$(timeout 10 xdotool search --sync --onlyvisible --name '^cowscriptConsole$' | head -n 1)
-    [ -n "$window" ] && xdotool key --window "$window" Return 2> /dev/null
+    [ -n "$window" ]
+}
+close()
+{
+    xdotool key --window "$window" Return 2> /dev/null
 }
 
 run 'print v%cowversion% %year% %pcname%' exit
@@ -68,13 +72,12 @@ mkfifo "$tmp/in"
 timeout 60 mono build/cowscriptConsole.exe < "$tmp/in" > "$tmp/out" 2>&1 &
 exec 4> "$tmp/in"
 for command in msgbox errorbox infobox; do
-    box "$command some text" && echo "print after $command" >&4 && seen "after $command"; check "$command opens a box that Enter closes" $?
+    box "$command some text" && close && echo "print after $command" >&4 && seen "after $command"; check "$command opens a box that Enter closes" $?
 done
 echo "setclip clip %year%" >&4
-echo "msgbox hold" >&4
-timeout 10 xdotool search --sync --onlyvisible --name '^cowscriptConsole$' > /dev/null
+box "msgbox hold"
 [ "$(timeout 5 xclip -o -selection clipboard)" = "clip $year" ]; check "setclip fills the clipboard" $?
-xdotool search --onlyvisible --name '^cowscriptConsole$' key --window %1 Return 2> /dev/null
+close
 printf '%s\n' "presskeys abc" "print after presskeys" >&4
 seen "after presskeys" && ! has Error; check "presskeys goes on with no error" $?
 echo exit >&4
