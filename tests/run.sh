@@ -61,6 +61,8 @@ run waitforenter "print swallowed" "print shown" exit
 shows "" "Cowscript> " "Cowscript> shown" "" "Cowscript> "; check "waitforenter swallows the next line" $?
 run exit "print after"
 [ $? = 0 ] && shows "" "Cowscript> "; check "exit ends with code 0" $?
+run "print last"
+[ $? = 0 ] && shows "" "Cowscript> last" "" "Cowscript> "; check "end of input ends with code 0" $?
 
 echo "downloaded" > "$tmp/source"
 run "download file://$tmp/source $tmp/copy" "download one" "download file://$tmp/missing $tmp/none" exit

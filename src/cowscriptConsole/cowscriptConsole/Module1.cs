@@ -18,6 +18,8 @@ namespace cowscriptConsole
                 Console.WriteLine("");
                 Console.Write("Cowscript> ");
                 command = Console.ReadLine();
+                if (command == null)
+                    break;
                 string tresh;
                 tresh = command;
                 tresh = tresh.Replace("%hours%", System.DateTime.Now.ToString("HH"));
@@ -88,7 +90,10 @@ namespace cowscriptConsole
                 else if (command.StartsWith("setclip "))
                 {
                     tresh = tresh.Substring("setclip ".Length);
-                    My.MyProject.Computer.Clipboard.SetText(tresh);
+                    if (tresh.Length > 0)
+                        My.MyProject.Computer.Clipboard.SetText(tresh);
+                    else
+                        printErr("needed 1 Argument but got 0. See docs for help.");
                 }
                 else if (command.StartsWith("'") || command.StartsWith("//") || command.StartsWith("REM"))
                 {
