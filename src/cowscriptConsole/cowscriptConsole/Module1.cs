@@ -20,16 +20,16 @@ namespace cowscriptConsole
                 command = Console.ReadLine();
                 if (command == null)
                     break;
-                string tresh;
-                tresh = command;
-                tresh = tresh.Replace("%hours%", System.DateTime.Now.ToString("HH"));
-                tresh = tresh.Replace("%minutes%", System.DateTime.Now.ToString("mm"));
-                tresh = tresh.Replace("%seconds%", System.DateTime.Now.ToString("ss"));
-                tresh = tresh.Replace("%year%", System.DateTime.Now.ToString("yyyy"));
-                tresh = tresh.Replace("%month%", System.DateTime.Now.ToString("MM"));
-                tresh = tresh.Replace("%day%", System.DateTime.Now.ToString("dd"));
-                tresh = tresh.Replace("%cowversion%", "1.7.0");
-                tresh = tresh.Replace("%pcname%", Environment.MachineName);
+                string text;
+                text = command;
+                text = text.Replace("%hours%", System.DateTime.Now.ToString("HH"));
+                text = text.Replace("%minutes%", System.DateTime.Now.ToString("mm"));
+                text = text.Replace("%seconds%", System.DateTime.Now.ToString("ss"));
+                text = text.Replace("%year%", System.DateTime.Now.ToString("yyyy"));
+                text = text.Replace("%month%", System.DateTime.Now.ToString("MM"));
+                text = text.Replace("%day%", System.DateTime.Now.ToString("dd"));
+                text = text.Replace("%cowversion%", "1.7.0");
+                text = text.Replace("%pcname%", Environment.MachineName);
 
                 if (command.StartsWith("file")) { }
                 else if (command.StartsWith("exit"))
@@ -38,33 +38,33 @@ namespace cowscriptConsole
                     Console.ReadLine();
                 else if (command.StartsWith("print "))
                 {
-                    tresh = tresh.Substring("print ".Length);
-                    Console.WriteLine(tresh);
+                    text = text.Substring("print ".Length);
+                    Console.WriteLine(text);
                 }
                 else if (command.StartsWith("msgbox "))
                 {
-                    tresh = tresh.Substring("msgbox ".Length);
-                    Interaction.MsgBox(tresh);
+                    text = text.Substring("msgbox ".Length);
+                    Interaction.MsgBox(text);
                 }
                 else if (command.StartsWith("errorbox "))
                 {
-                    tresh = tresh.Substring("errorbox ".Length);
-                    Interaction.MsgBox(tresh, MsgBoxStyle.Critical);
+                    text = text.Substring("errorbox ".Length);
+                    Interaction.MsgBox(text, MsgBoxStyle.Critical);
                 }
                 else if (command.StartsWith("infobox "))
                 {
-                    tresh = tresh.Substring("infobox ".Length);
-                    Interaction.MsgBox(tresh, MsgBoxStyle.Information);
+                    text = text.Substring("infobox ".Length);
+                    Interaction.MsgBox(text, MsgBoxStyle.Information);
                 }
                 else if (command.StartsWith("download "))
                 {
-                    tresh = tresh.Substring("download ".Length);
-                    string[] tanger = tresh.Split(' ');
-                    if (tanger.Length == 2)
+                    text = text.Substring("download ".Length);
+                    string[] arguments = text.Split(' ');
+                    if (arguments.Length == 2)
                     {
                         try
                         {
-                            My.MyProject.Computer.Network.DownloadFile(tanger[0], tanger[1]);
+                            My.MyProject.Computer.Network.DownloadFile(arguments[0], arguments[1]);
                         }
                         catch (Exception exp)
                         {
@@ -74,24 +74,24 @@ namespace cowscriptConsole
                     }
                     else
                     {
-                        printErr("needed 2 Arguments but got " + tanger.Length.ToString() + ". See docs for help.");
+                        printErr("needed 2 Arguments but got " + arguments.Length.ToString() + ". See docs for help.");
                     }
                 }
                 else if (command.StartsWith("presskeys "))
                 {
-                    tresh = tresh.Substring("presskeys ".Length);
-                    My.MyProject.Computer.Keyboard.SendKeys(tresh, true);
+                    text = text.Substring("presskeys ".Length);
+                    My.MyProject.Computer.Keyboard.SendKeys(text, true);
                 }
                 else if (command.StartsWith("title "))
                 {
-                    tresh = tresh.Substring("title ".Length);
-                    Console.Title = tresh;
+                    text = text.Substring("title ".Length);
+                    Console.Title = text;
                 }
                 else if (command.StartsWith("setclip "))
                 {
-                    tresh = tresh.Substring("setclip ".Length);
-                    if (tresh.Length > 0)
-                        My.MyProject.Computer.Clipboard.SetText(tresh);
+                    text = text.Substring("setclip ".Length);
+                    if (text.Length > 0)
+                        My.MyProject.Computer.Clipboard.SetText(text);
                     else
                         printErr("needed 1 Argument but got 0. See docs for help.");
                 }
