@@ -20,14 +20,13 @@ namespace cowscriptConsole
                 command = Console.ReadLine();
                 if (command == null)
                     break;
-                string text;
-                text = command;
-                text = text.Replace("%hours%", System.DateTime.Now.ToString("HH"));
-                text = text.Replace("%minutes%", System.DateTime.Now.ToString("mm"));
-                text = text.Replace("%seconds%", System.DateTime.Now.ToString("ss"));
-                text = text.Replace("%year%", System.DateTime.Now.ToString("yyyy"));
-                text = text.Replace("%month%", System.DateTime.Now.ToString("MM"));
-                text = text.Replace("%day%", System.DateTime.Now.ToString("dd"));
+                string text = command;
+                text = text.Replace("%hours%", DateTime.Now.ToString("HH"));
+                text = text.Replace("%minutes%", DateTime.Now.ToString("mm"));
+                text = text.Replace("%seconds%", DateTime.Now.ToString("ss"));
+                text = text.Replace("%year%", DateTime.Now.ToString("yyyy"));
+                text = text.Replace("%month%", DateTime.Now.ToString("MM"));
+                text = text.Replace("%day%", DateTime.Now.ToString("dd"));
                 text = text.Replace("%cowversion%", "1.7.0");
                 text = text.Replace("%pcname%", Environment.MachineName);
 
